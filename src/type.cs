@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Neither UnityEngine nor UnityEngine.UI is used by this enum.
+/// </summary>
+public enum type { Image, Text };
