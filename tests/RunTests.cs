@@ -104,7 +104,9 @@ public class RunTests : Host
     void Run(float seconds)
     {
         SingePlayerTimer timer = Named("Timer").GetComponent<SingePlayerTimer>();
+        float loaded = Time.time;
         while (!Named("CountDown").GetComponent<CountDown>().hasStarted) Engine.Step(0.5f);
+        Assert.Equal(loaded + 3f, Time.time);
         Assert.Equal(0f, timer.currentTime);
         Engine.Run(seconds, 0.5f);
         Finish();

@@ -16,6 +16,7 @@ public class ScoreTests : Host
         }
         Collider segment = Player("Segment", "LevelSegment"), wall = Player("Wall", "Untagged");
         Engine.Step();
+        Assert.Equal(0, PlayerPrefs.GetInt("p1MaxScore"));
         for (int p = 0; p < 4; p++)
         {
             for (int exits = 0; exits <= p; exits++)
