@@ -14,7 +14,9 @@ static class Program
         Engine.Step();
         Console.WriteLine("fresh save: level1 = " + PlayerPrefs.GetInt("level1") + ", level2 = " + PlayerPrefs.GetInt("level2")
             + ", level1BestTime = " + PlayerPrefs.GetFloat("level1BestTime"));
-        RunUntilLoaded("LevelSelect");
+        while (SceneManager.GetActiveScene().name != "LevelSelect") Engine.Step();
+        Engine.Step();
+        Show();
 
         Collider player = GameObject.Find("Player1").GetComponent<Collider>();
         Engine.Press("P1_Interact");
@@ -49,13 +51,6 @@ static class Program
         Console.WriteLine("clicks Select Level");
         finish.GetComponent<FinishTrigger>().SelectLevel();
         Engine.Step();
-        Engine.Step();
-        Show();
-    }
-
-    static void RunUntilLoaded(string sceneName)
-    {
-        while (SceneManager.GetActiveScene().name != sceneName) Engine.Step();
         Engine.Step();
         Show();
     }

@@ -160,9 +160,12 @@ namespace UnityEngine
         static List<MonoBehaviour> Running()
         {
             List<MonoBehaviour> running = new List<MonoBehaviour>();
-            foreach (GameObject o in objects.ToArray())
+            foreach (GameObject o in objects.FindAll(o => o.activeInHierarchy))
             {
-                if (o.activeInHierarchy) running.AddRange(o.components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c));
+                foreach (Component c in o.components)
+                {
+                    if (c is MonoBehaviour b) running.Add(b);
+                }
             }
             return running;
         }
