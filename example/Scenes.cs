@@ -24,7 +24,7 @@ public static class Scenes
         return component;
     }
 
-    public static Collider Player(string name, string tag)
+    public static Collider TaggedCollider(string name, string tag)
     {
         Collider player = Make<Collider>(name);
         player.gameObject.tag = tag;
@@ -41,7 +41,7 @@ public static class Scenes
     static void LevelSelect()
     {
         Make<Fading>("Fader");
-        Player("Player1", "Player1");
+        TaggedCollider("Player1", "Player1");
         for (int n = 1; n <= 2; n++)
         {
             GameObject level = Make<LevelLoader>("Level" + n, "levelToLoad", "level" + n, "levelNumber", n.ToString(), "isStoryMode", true).gameObject;
@@ -55,7 +55,7 @@ public static class Scenes
     {
         Make<Fading>("Fader");
         Make<CountDown>("CountDown");
-        Collider player = Player("Player1", "Player1");
+        Collider player = TaggedCollider("Player1", "Player1");
         BoxController_v2 box = Make<BoxController_v2>("Box", "playerNumberInt", "Player1");
         box.gameObject.AddComponent<Rigidbody>();
         box.gameObject.AddComponent<Collider>();

@@ -12,7 +12,7 @@ public class BoxTests : Host
     {
         box = Make<BoxController_v2>("Box", "playerNumberInt", "Player1");
         body = box.gameObject.AddComponent<Rigidbody>();
-        player = Player("Player1", "Player1");
+        player = TaggedCollider("Player1", "Player1");
         box.transform.position = new Vector3(0, 0.1f, 0);
     }
 
@@ -59,7 +59,7 @@ public class BoxTests : Host
     public void AnotherPlayersTagLeavesTheBoxAlone()
     {
         Engine.Step();
-        Collider player2 = Player("Player2", "Player2");
+        Collider player2 = TaggedCollider("Player2", "Player2");
         box.gameObject.SendMessage("OnTriggerEnter", player2);
         Assert.False(box.playerIsInBox);
         box.gameObject.SendMessage("OnTriggerEnter", player);
@@ -88,7 +88,7 @@ public class BoxTests : Host
         Assert.Equal(start.position, box.transform.position);
         Assert.Equal(start.position, player.transform.position);
 
-        disabler.SendMessage("OnTriggerEnter", Player("Car", "Car"));
+        disabler.SendMessage("OnTriggerEnter", TaggedCollider("Car", "Car"));
         Assert.True(reset.enabled);
         disabler.SendMessage("OnTriggerEnter", player);
         player.transform.position = new Vector3(3, 0, 0);
@@ -104,7 +104,7 @@ public class BoxTests : Host
         Engine.Set(door.gameObject.AddComponent<TriggerAnimation>(), "animationName", "Open");
         Engine.Set(lift.gameObject.AddComponent<ControlAnimation>(), "animationName", "Rise");
         lift.GetComponent<ControlAnimation>().playerNumber = 2;
-        Collider walker = Player("Walker", "Player");
+        Collider walker = TaggedCollider("Walker", "Player");
         Engine.Step();
         door.gameObject.SendMessage("OnTriggerEnter", player);
         Assert.Null(door.played);

@@ -12,7 +12,7 @@ public class LevelChangeTests : Host
         GameObject door = Make<LevelLoader>("Level3", "levelToLoad", "level3", "levelNumber", "3", "isStoryMode", true).gameObject;
         Engine.Step();
         Engine.Press("P1_Interact");
-        door.SendMessage("OnTriggerStay", Player("Player1", "Player1"));
+        door.SendMessage("OnTriggerStay", TaggedCollider("Player1", "Player1"));
         Engine.Run(0.1f);
         Assert.True(fader.alpha > 0);
         Assert.Equal("Test", ActiveScene);
@@ -26,10 +26,10 @@ public class LevelChangeTests : Host
         Make<Fading>("Fader");
         GameObject locked = Make<LevelLoader>("Level3", "levelToLoad", "level3", "levelNumber", "3", "isStoryMode", true).gameObject;
         GameObject arena = Make<LevelLoader>("Arena", "levelToLoad", "Bouncer").gameObject;
-        Collider player2 = Player("Player2", "Player2");
+        Collider player2 = TaggedCollider("Player2", "Player2");
         Engine.Step();
         Engine.Press("P1_Interact");
-        locked.SendMessage("OnTriggerStay", Player("Player1", "Player1"));
+        locked.SendMessage("OnTriggerStay", TaggedCollider("Player1", "Player1"));
         arena.SendMessage("OnTriggerStay", player2);
         Engine.Run(0.5f);
         Assert.Equal("Test", ActiveScene);
@@ -46,7 +46,7 @@ public class LevelChangeTests : Host
         Fading fader = Make<Fading>("Fader");
         GameObject trigger = Make<LevelTrigger>("OnePlayer", "levelToTrigger", "Bouncer", "howManyPlayers", LevelTrigger.HowManyPlayers.one).gameObject;
         Engine.Step();
-        trigger.SendMessage("OnTriggerEnter", Player("Player1", "Player1"));
+        trigger.SendMessage("OnTriggerEnter", TaggedCollider("Player1", "Player1"));
         Engine.Run(0.2f);
         Assert.True(fader.alpha > 0);
         Assert.Equal("Bouncer", ActiveScene);
@@ -70,10 +70,10 @@ public class LevelChangeTests : Host
         Fading fader = Make<Fading>("Fader");
         GameObject quit = Make<QuitTrigger>("Quit").gameObject;
         Engine.Step();
-        quit.SendMessage("OnTriggerEnter", Player("Player1", "Player1"));
+        quit.SendMessage("OnTriggerEnter", TaggedCollider("Player1", "Player1"));
         Engine.Run(0.5f);
         Assert.False(Engine.quitAsked);
-        quit.SendMessage("OnTriggerEnter", Player("Player", "Player"));
+        quit.SendMessage("OnTriggerEnter", TaggedCollider("Player", "Player"));
         Engine.Run(0.1f);
         Assert.True(fader.alpha > 0);
         Assert.False(Engine.quitAsked);

@@ -62,7 +62,7 @@ public class RaceTests : Host
     {
         GameObject car = new GameObject(name);
         car.AddComponent<CarHandler>();
-        Collider body = Player(name + "Body", "Car");
+        Collider body = TaggedCollider(name + "Body", "Car");
         body.transform.parent = car.transform;
         return body;
     }

@@ -14,7 +14,7 @@ public class ScoreTests : Host
         {
             boxes[p] = Make<ScoreController>("Box" + (p + 1), "player", p).gameObject;
         }
-        Collider segment = Player("Segment", "LevelSegment"), wall = Player("Wall", "Untagged");
+        Collider segment = TaggedCollider("Segment", "LevelSegment"), wall = TaggedCollider("Wall", "Untagged");
         Engine.Step();
         Assert.Equal(0, PlayerPrefs.GetInt("p1MaxScore"));
         for (int p = 0; p < 4; p++)
