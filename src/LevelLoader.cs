@@ -17,9 +17,14 @@ public class LevelLoader : MonoBehaviour
     private int unlocked;
     GameObject playerBox;
     float fadeTime;
+    bool isLoading;
 
     void OnTriggerStay (Collider other )
     {
+        if (isLoading)
+        {
+            return;
+        }
         if (isStoryMode)
         {
             // A story level needs its saved value to be exactly 1; a missing key reads 0 and
@@ -30,8 +35,8 @@ public class LevelLoader : MonoBehaviour
                 // name rather than its tag.
                 if (other.name == "Player1" && Input.GetButton("P1_Interact"))
                 {
-                    // OnTriggerStay runs every physics step, so a held button can start several
-                    // coroutines; each calls LoadScene.
+                    // OnTriggerStay runs every physics step; isLoading keeps a held button from
+                    // starting the change more than once.
                     StartCoroutine("ChangeLevel");
                 }
                 if (other.name == "Player2" && Input.GetButton("P2_Interact"))
@@ -73,6 +78,7 @@ public class LevelLoader : MonoBehaviour
 
     IEnumerator ChangeLevel()
     {
+        isLoading = true;
         fadeTime = GameObject.Find("Fader").GetComponent<Fading>().BeginFade(1);
         // Loads after an eighth of the fade time, the same as AutoTriggerLevel.
         yield return new WaitForSeconds(fadeTime / 8);

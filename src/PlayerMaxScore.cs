@@ -27,7 +27,8 @@ public class PlayerMaxScore : MonoBehaviour {
 		}
 	}
 	void Start() {
-		
+		// read again, so a best raised by another player's display in this scene is compared
+		bestScore = PlayerPrefs.GetInt(levelName+"BestScore");
 		// get the current player score
 		switch (Player) {
 		case player.player1:

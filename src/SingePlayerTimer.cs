@@ -38,8 +38,8 @@ public class SingePlayerTimer : MonoBehaviour
         currentTimeText.text = string.Empty;
         currentTimeTextBG.text = string.Empty;
         // Read once at start, so a best saved during this run does not change the value compared
-        // here.
-        bestTime = PlayerPrefs.GetFloat("level"+levelNumber+"BestTime");
+        // here. A level with no saved best reads 9999, so its first run is a record.
+        bestTime = PlayerPrefs.GetFloat("level"+levelNumber+"BestTime", 9999f);
     }
 
     void OnTriggerEnter(Collider other)

@@ -29,14 +29,14 @@ public class SongManager : MonoBehaviour
 
     void Awake ()
     {
-        // Stored here but not applied; the volume set in Start is fixed at 0.2.
-        musicVolume = PlayerPrefs.GetFloat("MusicVolume");
+        // Applied in Start; 0.2 when no volume is saved.
+        musicVolume = PlayerPrefs.GetFloat("MusicVolume", 0.2f);
         permanentMusicSource = GameObject.Find("Permanent").GetComponent<AudioSource>();
     }
 
     private void Start()
     {
-        musicSource.volume = 0.2f;
+        musicSource.volume = musicVolume;
 
         if (challenge)
         {

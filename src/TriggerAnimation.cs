@@ -9,8 +9,11 @@ public class TriggerAnimation : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // This replaces any Inspector assignment with this object's own Animator.
-        animatorComponent = GetComponent<Animator>();
+        // Uses this object's own Animator when none is assigned in the Inspector.
+        if (animatorComponent == null)
+        {
+            animatorComponent = GetComponent<Animator>();
+        }
     }
 
     /// <summary>

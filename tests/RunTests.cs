@@ -29,6 +29,14 @@ public class RunTests : Host
     }
 
     [Fact]
+    public void AFirstRunWithNoSavedBestIsARecord()
+    {
+        Run(2f);
+        Assert.Equal("New Record!", Text("CurrentTimeText"));
+        Assert.Equal(2f, PlayerPrefs.GetFloat("level1BestTime"));
+    }
+
+    [Fact]
     public void ATimeEqualToTheBestIsNoRecord()
     {
         PlayerPrefs.SetFloat("level1BestTime", 2f);

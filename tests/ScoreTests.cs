@@ -38,12 +38,14 @@ public class ScoreTests : Host
         Make<NumberOfPlayers>("Permanent").TwoPlayer();
         PlayerPrefs.SetInt("BouncerBestScore", 3);
         PlayerPrefs.SetInt("p1MaxScore", 5);
+        PlayerPrefs.SetInt("p3MaxScore", 4);
         TextMesh win = Make<TextMesh>("WinText");
         win.text = "Player 1 wins!";
-        TextMesh first = Result(0, win), second = Result(1, win);
+        TextMesh first = Result(0, win), second = Result(1, win), third = Result(2, win);
         Engine.Step();
         Assert.Equal("score: 5!", first.text);
         Assert.Equal(string.Empty, second.text);
+        Assert.Equal("score: 4!", third.text);
         Assert.Equal(5, PlayerPrefs.GetInt("BouncerBestScore"));
         Assert.Equal("Player 1 wins!", win.text);
     }
