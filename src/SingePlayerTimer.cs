@@ -61,8 +61,7 @@ public class SingePlayerTimer : MonoBehaviour
         if (hasStarted && !hasFinished)
         {
             currentTime += Time.deltaTime;
-            double timeAsDouble = currentTime;
-            timeText.text = timeAsDouble.ToString("f2");
+            timeText.text = currentTime.ToString("f2");
         }
         if (hasFinished)
         {

@@ -18,7 +18,7 @@ namespace Velnotia.PositionSystem
 
 		void Start()
 		{
-			roadWall = this.GetComponent<RoadWall>();
+			roadWall = GetComponent<RoadWall>();
 			noPlayerHasFinished = true;
 
 		}
@@ -88,14 +88,13 @@ namespace Velnotia.PositionSystem
 
 			// With 5 checkpoints and 3 laps, 15 crossings are needed; 0 laps needs one circuit's
 			// worth.
-			int numbersOfPoints = numbersOfLaps == 0 ? roadPositionSystem.getNumbersOfCheckPoints() : (roadPositionSystem.getNumbersOfCheckPoints() * numbersOfLaps);
-			return numbersOfPoints; 
+			return numbersOfLaps == 0 ? roadPositionSystem.getNumbersOfCheckPoints() : (roadPositionSystem.getNumbersOfCheckPoints() * numbersOfLaps);
 		}
 
 		void LeaveToFinish() //To load the winner's scene
 		{
 			// A scene named after the winning car plus "WinScene01" must be in the build.
-			SceneManager.LoadScene ("" + WinCar + "WinScene01"); 
+			SceneManager.LoadScene (WinCar + "WinScene01");
 		}
 
 	}
