@@ -14,7 +14,7 @@ public class FinishTrigger : MonoBehaviour {
 	[SerializeField] private GameObject endLevelControl;// function to enable gameobject of the end of level controls
 	[SerializeField] private GameObject resumeButton;	// button selected when the scene starts
 	[SerializeField] private GameObject retryButton;	// button to retry game
-	private GameObject buttons;							// whatever variables that enables/disables player1's UI tips
+	private GameObject player1Tooltip;					// player 1's UI tips, hidden at the finish
 	private GameObject player1Reset;					// reset for player 1 players scoreboard button enables/disables
 	private GameObject restartPoints;					// restart points object, disabled at the finish
 	public EventSystem eventSystem;						// something used for buttons. Can't move without this thing
@@ -35,7 +35,7 @@ public class FinishTrigger : MonoBehaviour {
 		finishTextBG.text = string.Empty;
 		// GameObject.Find only returns active objects with these exact names, so they must be
 		// active when Start runs.
-		buttons = GameObject.Find ("Player1_tooltip");
+		player1Tooltip = GameObject.Find ("Player1_tooltip");
 		player1Reset = GameObject.Find ("P1PlayerReset");
 		restartPoints = GameObject.Find ("RestartPoints");
 		endLevelControl.SetActive (false);
@@ -60,7 +60,7 @@ public class FinishTrigger : MonoBehaviour {
 	void PlayerFinish() {		// function that loads the trigger for the finished level and then asign how many levels are complete in the level select screen for the next level
 		finishText.text = "Finish!";													// informs players of level end
 		finishTextBG.text = "Finish!";													// this one is just the BG. Looks bad otherwise
-		buttons.SetActive (false);														// disables player 1 tooltip
+		player1Tooltip.SetActive (false);												// disables player 1 tooltip
 		endLevelControl.SetActive (true);												// enable level end function
 		// Marks the next level as unlocked. For example, a nextLevelNumber of 3 sets "level3" to
 		// 1.
