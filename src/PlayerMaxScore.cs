@@ -18,16 +18,15 @@ public class PlayerMaxScore : MonoBehaviour {
 
 	void Awake() {
 		levelName = SceneManager.GetActiveScene().name;
-		// The key is the active scene name plus "BestScore", which BestLevelScore also reads. A
-		// missing key reads as 0.
-		bestScore = PlayerPrefs.GetInt(levelName+"BestScore");
 		//score text
 		if(NumberOfPlayers.instance.onePlayer == true) {
 			playerWinText.text = string.Empty;
 		}
 	}
 	void Start() {
-		// read again, so a best raised by another player's display in this scene is compared
+		// The key is the active scene name plus "BestScore", which BestLevelScore also reads. A
+		// missing key reads as 0. Read in Start, after every Awake, so a best raised by another
+		// player's display in this scene is compared.
 		bestScore = PlayerPrefs.GetInt(levelName+"BestScore");
 		// get the current player score
 		switch (Player) {
